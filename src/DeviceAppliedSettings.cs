@@ -87,7 +87,9 @@ namespace BraveVex
       public override void Load()
       {
           DevicePresent = DeviceSettings.DevicePresent;
+          DeviceName = DeviceSettings.DeviceName;
           SerialNumber = DeviceSettings.SerialNumber;
+          NumChannels = DeviceSettings.NumChannels;
           SampleRate = DeviceSettings.SampleRate;
           // A missing "mmcss" value reads as 1, so registration defaults to on.
           RegisterWithMMCSS = storedRegWithMMCSS = (((int)(regKey.GetValue("mmcss", 1)) != 0));
