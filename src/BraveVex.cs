@@ -284,12 +284,17 @@ namespace BraveVex
           // own colour in the closed box.
           if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
           {
+            brush.Dispose();
             if (cbx.DroppedDown)
               brush = SystemBrushes.HighlightText;
             else
               brush = new SolidBrush(cbx.ForeColor);
           }
           e.Graphics.DrawString(cbx.Items[e.Index].ToString(), cbx.Font, brush, e.Bounds, sf);
+          sf.Dispose();
+          // The system brush is shared and stays.
+          if (brush != SystemBrushes.HighlightText)
+            brush.Dispose();
         }
       }
 
@@ -298,7 +303,9 @@ namespace BraveVex
 
     private void bufferSizeDropDown_SelectedIndexChanged(object sender, EventArgs e)
     {
-      //Set the buffer size
+      //Set the buffer size; a lookup that found no size leaves the selection, and its text, empty
+      if (bufferSizeDropDown.SelectedIndex < 0)
+        return;
       AsioSettings.BufferSize = Convert.ToUInt32(bufferSizeDropDown.Text);
 
       if (TxOffsetAllowed())

@@ -118,8 +118,8 @@ namespace BraveVex
         Device.SetBufferSize(storedBufferSize);
       }
       
-      //Set safety offset
-      if (storedTxOffset != TxOffset)
+      //Set safety offset, also after a new buffer size, which resets it on the device
+      if (storedTxOffset != TxOffset || RequiresDelay)
       {
         RequiresDelay = true;
         Cursor.Current = Cursors.WaitCursor;

@@ -1,7 +1,7 @@
 // Stand-in for the interface's driver control library, and for the device itself. The simulated
 // device is a text file of key=value lines at the path in the environment variable BRAVEVEX_DEVICE:
-// it is plugged in while that file exists. Setting a value writes it into the file; a background
-// check notices the file appearing, disappearing and changing.
+// it is plugged in while that file exists. Setting a value writes it into the file (a buffer size
+// resets txoffset to 0); a background check notices the file appearing, disappearing and changing.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,6 +58,9 @@ namespace BraveVex
       else
         lines[index] = key + "=" + value;
       File.WriteAllLines(FilePath, lines);
+      // As in the driver's library, setting a buffer size resets the safety offset.
+      if (key == "buffersize")
+        SetValue("txoffset", 0);
     }
 
     /// <summary>The device's values, or null when it is not plugged in.</summary>

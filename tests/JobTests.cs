@@ -169,6 +169,10 @@ namespace BraveVex.Tests
       Assert.AreEqual(0, SettingsKey().GetValue("mmcss"));
       Assert.IsFalse(Find<Button>("applyBtn").Enabled);
       Assert.IsFalse(Find<Button>("revertBtn").Enabled);
+      // A new buffer size alone resets the offset on the device, so the offset is sent again.
+      Find<ComboBox>("bufferSizeDropDown").SelectedItem = "128";
+      Find<Button>("applyBtn").PerformClick();
+      StringAssert.Contains("txoffset=20\n", File.ReadAllText(devicePath));
     }
 
     [Test]
