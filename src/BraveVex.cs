@@ -11,7 +11,7 @@ namespace BraveVex
     /// WM_DEVICECHANGE and the event codes it carries in wParam, handled in WndProc.
     /// </summary>
     private const int WM_DEVICECHANGE = 0x0219;
-    private const int DBT_DEVICEARIVAL = 0x8000;
+    private const int DBT_DEVICEARRIVAL = 0x8000;
     private const int DBT_DEVICEQUERYREMOVE = 0x8001;
     private const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
 
@@ -396,7 +396,7 @@ namespace BraveVex
         switch ((int)m.WParam)
         {
             //Device attached
-            case DBT_DEVICEARIVAL:
+            case DBT_DEVICEARRIVAL:
             AntelopeDeviceAdded();
             break;
 
