@@ -200,7 +200,7 @@ namespace BraveVex
       this.bufferSizeDropDown.Name = "bufferSizeDropDown";
       this.bufferSizeDropDown.Size = new System.Drawing.Size(78, 27);
       this.bufferSizeDropDown.TabIndex = 1;
-      this.bufferSizeDropDown.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.cbxDesign_DrawItem);
+      this.bufferSizeDropDown.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.bufferSizeDropDown_DrawItem);
       this.bufferSizeDropDown.SelectedIndexChanged += new System.EventHandler(this.bufferSizeDropDown_SelectedIndexChanged);
       // 
       // revertBtn

@@ -261,7 +261,7 @@ namespace BraveVex
       SetButtonsState();
     }
 
-    private void cbxDesign_DrawItem(object sender, DrawItemEventArgs e)
+    private void bufferSizeDropDown_DrawItem(object sender, DrawItemEventArgs e)
     {
       // Only ComboBox senders are drawn. e.Index is -1 when there is no item to draw.
       ComboBox cbx = sender as ComboBox;
