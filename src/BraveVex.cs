@@ -62,9 +62,7 @@ namespace BraveVex
       bool TxOffsetAllowed()
       {
           //Max. buffer size depends on the number of channels
-          var MaxBuffer = MaxBufferSize();
-          
-          if (AsioSettings.BufferSize < MaxBuffer)
+          if (AsioSettings.BufferSize < MaxBufferSize())
               return true;
           else
               return false;
@@ -133,9 +131,8 @@ namespace BraveVex
                 deviceGroupBox.Text = AsioSettings.DeviceName;
                 serialNumberLbl.Text = "S/N: " + DeviceSettings.SerialNumber;
                 // For example, 48000 shows as "48 kHz" and 44100 as "44.1 kHz".
-                var srString = (float)AsioSettings.SampleRate;
-                srString = srString / 1000.0f;
-                sampleRateValueLbl.Text = "Sample Rate: " + srString.ToString() + " kHz";
+                var sampleRateKHz = AsioSettings.SampleRate / 1000.0f;
+                sampleRateValueLbl.Text = "Sample Rate: " + sampleRateKHz.ToString() + " kHz";
 
                 //Max. buffer size depends on the number of channels
                 var MaxBuffer = MaxBufferSize();
@@ -235,7 +232,7 @@ namespace BraveVex
       AsioSettings.SetDefault();
       
       bufferSizeDropDown.SelectedIndex = Array.IndexOf(GlobalConstants.allowedBufferSizesString, AsioSettings.BufferSize.ToString());
-      streamingModeTrackBar.Value = (int)AsioSettings.TxOffset; ;
+      streamingModeTrackBar.Value = (int)AsioSettings.TxOffset;
       mmcssRegistrationCheckBox.Checked = AsioSettings.RegisterWithMMCSS;
       SetButtonsState();
     }
