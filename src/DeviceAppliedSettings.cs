@@ -16,7 +16,7 @@ namespace BraveVex
     /// The key is opened, or created if absent, under the current user as soon as the object is
     /// built.
     /// </summary>
-    RegistryKey regKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.CurrentUser, Microsoft.Win32.RegistryView.Default).CreateSubKey(regKeyStr);
+    RegistryKey regKey = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default).CreateSubKey(regKeyStr);
     DeviceAudioSettings DeviceSettings;
     AntelopeDevice Device;
 
@@ -80,7 +80,7 @@ namespace BraveVex
       Device = device;
       DeviceSettings = deviceSettings;
 
-      //Supscribe to the setting change event
+      //Subscribe to the setting change event
       DeviceSettings.PropertyChanged += new PropertyChangedEventHandler(OnDeviceSettingsPropertyChanged);
     }
 
@@ -92,7 +92,7 @@ namespace BraveVex
           NumChannels = DeviceSettings.NumChannels;
           SampleRate = DeviceSettings.SampleRate;
           // A missing "mmcss" value reads as 1, so registration defaults to on.
-          RegisterWithMMCSS = storedRegWithMMCSS = (((int)(regKey.GetValue("mmcss", 1)) != 0));
+          RegisterWithMMCSS = storedRegWithMMCSS = (int)regKey.GetValue("mmcss", 1) != 0;
           storedTxOffset = DeviceSettings.TxOffset;
           TxOffset = storedTxOffset;
           storedBufferSize = DeviceSettings.BufferSize;
@@ -109,7 +109,7 @@ namespace BraveVex
       // calls.
       var RequiresDelay = false;
 
-      //Always set buffer size first as the library resets the safety offse on setting it
+      //Always set buffer size first as the library resets the safety offset on setting it
       if (storedBufferSize != BufferSize)
       {
         RequiresDelay = true;
@@ -127,7 +127,7 @@ namespace BraveVex
         Device.SetTxOffset(storedTxOffset);
       }
 
-      if (RequiresDelay == true)
+      if (RequiresDelay)
       {
         // A fixed one-second pause with the wait cursor showing, after any device change.
         Thread.Sleep(1000);
