@@ -61,7 +61,7 @@ namespace BraveVex
 				// Only sizes listed in GlobalConstants.allowedBufferSizesInteger are kept; any
 				// other value, including 0, silently becomes defaultBufferSize, so a caller cannot
 				// tell its value was replaced.
-				if (Array.Exists(GlobalConstants.allowedBufferSizesInteger, delegate (int bufferSize) { return bufferSize == value; }))
+				if (Array.Exists(GlobalConstants.allowedBufferSizesInteger, delegate (int allowedSize) { return allowedSize == value; }))
 				{
 					this.bufferSize = value;
 				}
