@@ -5,7 +5,7 @@ using NUnit.Framework;
 namespace BraveVex.Tests
 {
   /// <summary>
-  /// The rules the jobs rest on: the stored and default settings, what Save sends, and how device
+  /// The rules the window rests on: the stored and default settings, what Save sends, and how device
   /// changes are mirrored.
   /// </summary>
   public partial class BraveVexTests

@@ -9,7 +9,7 @@ using NUnit.Framework;
 namespace BraveVex.Tests
 {
   /// <summary>
-  /// Each job of the settings window, through the window as the program opens it, with the
+  /// What the settings window does, through the window as the program opens it, with the
   /// simulated device in a temporary file.
   /// </summary>
   [TestFixture]
